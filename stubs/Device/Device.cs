@@ -125,7 +125,7 @@ namespace Device
                     registers[1] = version;
                 return Reply(request, registers);
             }
-            if (function != 0x64 || request.Length < 9)
+            if (function != 0x64)
                 return Exception(request);
             byte command = request[8];
             switch (command)
