@@ -22,8 +22,7 @@ namespace AAC20Updater
         private bool wasCancelled;
         private Version deviceFirmwareVersion;
         /// <summary>
-        /// Receives the first four payload bytes of the version read. Only element 0 feeds the
-        /// version.
+        /// Receives the registers of the version read. Only register 0 feeds the version.
         /// </summary>
         private short[] values = new short[4];
 
@@ -137,6 +136,7 @@ namespace AAC20Updater
                         // Read by RunWorkerCompleted, which then keeps the progress bar as is and
                         // never reports success.
                         wasCancelled = true;
+                        modbusTCPMaster.disconnect();
                         return false;
                     }
                 }
@@ -147,7 +147,11 @@ namespace AAC20Updater
                 }
             }
             else
+            {
                 MessageBox.Show("Could not open file", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                modbusTCPMaster.disconnect();
+                return false;
+            }
             modbusTCPMaster.disconnect();
             return true;
         }
@@ -179,26 +183,30 @@ namespace AAC20Updater
                     {
                        Invoke(new Action(() => lbl_Uploading.Text = "Uploading kits.scode."));
                     }
-                    // kits.scode is sent whatever the app.sab result, but the reboot branch below
-                    // needs both to succeed.
+                    // kits.scode is sent whatever the app.sab result, but the run goes on only
+                    // when both succeed.
                     kitsSuccessfulUpload = uploadFile(upParams.kitsScodePath, "kits.scode");
-                    if (!kitsSuccessfulUpload)
+                    if (!sabSuccessfulUpload || !kitsSuccessfulUpload)
                     {
                          return;
                     }
             }
             // New firmware leads to a firmware reload, and app and kits alone lead to a reboot.
-            // Both go through the main window, taken as the first open form.
+            // Both go through the main window, taken as the first open form, and the version
+            // check follows on this thread. A failed upload has returned above, so it never
+            // passes.
             if (upParams.sendFirmware && firmwareSyccessfulUpload)
             {                
                     Invoke(new Action(() => lbl_Uploading.Text = "Reloading firmware in the device."));
                     ((Form1) Application.OpenForms[0]).DoReloadFirmware(true);               
+                    isProperlyRestarted = IsFirmwareProperlyUpdated();
             }
             else if (!upParams.sendFirmware && upParams.sendAppAndKits && sabSuccessfulUpload &&
                      kitsSuccessfulUpload)
             {               
                     Invoke(new Action(() => lbl_Uploading.Text = "Rebooting device."));
                     ((Form1) Application.OpenForms[0]).DoRebootDevice(true); 
+                    isProperlyRestarted = IsFirmwareProperlyUpdated();
             }
             else if(!firmwareSyccessfulUpload || !sabSuccessfulUpload || !kitsSuccessfulUpload)
                 MessageBox.Show("Upload error.", "Error", MessageBoxButtons.OK);
@@ -210,12 +218,6 @@ namespace AAC20Updater
         {
             if (!wasCancelled)
                 progressBar1.Value = progressBar1.Maximum;
-            // The version check runs first, so it also runs after a cancel or failed upload. It
-            // blocks the UI thread for at least 4 s.
-            if (IsFirmwareProperlyUpdated() && !wasCancelled)
-            {
-                isProperlyRestarted = true;
-            }
             ShowLastPage();
         }
 
@@ -290,7 +292,8 @@ namespace AAC20Updater
                 readingValue = modbusTCPMaster.SendFc3(tr_id++, address, 0, 2, ref values);
                 Thread.Sleep(100);
             }
-            // Uses only the first byte, divided by ten: 12 becomes "1.2" and Version 1.2. Replace
+            modbusTCPMaster.disconnect();
+            // Uses only register 0, divided by ten: 12 becomes "1.2" and Version 1.2. Replace
             // turns a comma decimal separator into a dot.
             deviceFirmwareVersion = new Version((values[0]/10f).ToString("0.0").Replace(",", "."));
             // Version equality also compares build and revision. "1.2" leaves both undefined, so

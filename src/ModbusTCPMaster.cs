@@ -37,12 +37,14 @@ namespace AAC20Updater
                     ip = Dns.GetHostEntry(ip).AddressList[0].ToString();
                 tcpSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                 // Waits at most 3 s for the connection. On timeout the socket is closed and
-                // ApplicationException is thrown.
-                if (!tcpSocket.BeginConnect(IPAddress.Parse(ip), port, null, null).AsyncWaitHandle.WaitOne(3000, true))
+                // ApplicationException is thrown; a refused connection throws from EndConnect.
+                IAsyncResult connecting = tcpSocket.BeginConnect(IPAddress.Parse(ip), port, null, null);
+                if (!connecting.AsyncWaitHandle.WaitOne(3000, true))
                 {
                     tcpSocket.Close();
                     throw new ApplicationException("Could not Connect");
                 }
+                tcpSocket.EndConnect(connecting);
                 // A silent device makes Send or Receive throw after 1 s, which WriteData turns
                 // into null.
                 tcpSocket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.SendTimeout, 1000);
@@ -82,8 +84,8 @@ namespace AAC20Updater
                     {
 
                     }
-                    tcpSocket.Close();
                 }
+                tcpSocket.Close();
                 tcpSocket = null;
             }
         }
@@ -304,12 +306,9 @@ namespace AAC20Updater
             byte[] readings = WriteData(buffer);
             if (readings == null)
                 return false;
-            // Copies raw payload bytes, not register words, so values[0] is the high byte of the
-            // first register.
-            values[0] = readings[0];
-            values[1] = readings[1];
-            values[2] = readings[2];
-            values[3] = readings[3];
+            // Each register comes as a big-endian word, so values[0] is the first register.
+            for (int i = 0; i < readings.Length / 2; i++)
+                values[i] = (short) ((readings[2 * i] << 8) | readings[2 * i + 1]);
             return true;
         }
     }

@@ -1,6 +1,8 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using AAC20Updater;
 using Xunit;
@@ -35,6 +37,12 @@ namespace Tests
             string firmware = Ui.TempFile(300);
             Installer installer = Ui.OpenInstaller(port, 1.2m, firmware);
             Ui.Click(installer, "btn_Next");
+            // The version check waits 4 s for the restarted controller, off the window's thread.
+            Assert.True(SpinWait.SpinUntil(() => device.Restarts == 1, 60000));
+            Thread.Sleep(300);
+            Stopwatch answer = Stopwatch.StartNew();
+            Ui.On(() => { });
+            Assert.True(answer.ElapsedMilliseconds < 2000, "the window froze during the version check");
 
             Assert.StartsWith("Firmware successfully uploaded to 1.2 version.", Ui.LastPage(installer));
             Assert.Equal(File.ReadAllBytes(firmware), File.ReadAllBytes(Path.Combine(deviceFolder, "firmware.bin")));
@@ -77,6 +85,18 @@ namespace Tests
             Ui.Click(installer, "btn_Next");
 
             Assert.Equal("Uploading failed.", Ui.LastPage(installer));
+        }
+
+        [Fact]
+        public void AMissingAppSabStopsTheRunBeforeTheReload()
+        {
+            Installer installer = Ui.OpenInstaller(port, 1.2m, Ui.TempFile(300), "missing.sab", Ui.TempFile(200));
+            Ui.Click(installer, "btn_Next");
+            Form error = Ui.WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Error"));
+            error.Invoke(new Action(error.Close));
+
+            Assert.Equal("Uploading failed.", Ui.LastPage(installer));
+            Assert.Equal(0, device.Restarts);
         }
 
         [Fact]

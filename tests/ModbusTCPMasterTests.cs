@@ -1,4 +1,5 @@
 using System.IO;
+using System.Net.Sockets;
 using AAC20Updater;
 using Xunit;
 
@@ -21,7 +22,7 @@ namespace Tests
             Assert.Empty(device.RegFile);
 
             var values = new short[4];
-            Assert.True(master.SendFc3(3, 1, 0, 2, ref values));
+            Assert.True(master.SendFc3(3, 1, 0, 1, ref values));
             Assert.Equal(new short[] { 12, 0, 0, 0 }, values);
 
             File.WriteAllBytes(Path.Combine(folder, "app.sab"), new byte[3]);
@@ -42,6 +43,12 @@ namespace Tests
             Assert.Null(master.FC_SFAR_CMD_DefSet(1, 1));
             Assert.False(master.SendFc3(2, 1, 0, 2, ref values));
             master.disconnect();
+        }
+
+        [Fact]
+        public void ARefusedConnectionThrows()
+        {
+            Assert.ThrowsAny<SocketException>(() => new ModbusTCPMaster("127.0.0.1", Ui.FreePort()));
         }
     }
 }

@@ -121,8 +121,9 @@ namespace Device
                 Console.WriteLine("Read {0} registers from {1}", count, start);
                 byte[] registers = new byte[1 + 2 * count];
                 registers[0] = (byte) (2 * count);
+                // Register 0 holds the version as a big-endian word.
                 if (start == 0 && count > 0)
-                    registers[1] = version;
+                    registers[2] = version;
                 return Reply(request, registers);
             }
             if (function != 0x64)
