@@ -69,7 +69,7 @@ namespace AAC20Updater
         }
 
         // Method that uploads firmware or app/scode to the device
-        private bool uploadFile(string firmwareToUpload, string firmwareName)
+        private bool uploadFile(string fileToUpload, string fileName)
         {
             ModbusTCPMaster modbusTCPMaster;
             try
@@ -81,20 +81,20 @@ namespace AAC20Updater
                 return false;
             }
 
-            byte[] flash;
-            if (File.Exists(firmwareToUpload))
+            byte[] fileBytes;
+            if (File.Exists(fileToUpload))
             {
-                flash = null;
-                long fileLen = new FileInfo(firmwareToUpload).Length;
-                flash = new byte[fileLen];
-                Array.Copy(File.ReadAllBytes(firmwareToUpload), flash, fileLen);
+                fileBytes = null;
+                long fileLen = new FileInfo(fileToUpload).Length;
+                fileBytes = new byte[fileLen];
+                Array.Copy(File.ReadAllBytes(fileToUpload), fileBytes, fileLen);
                 // Blocks are at most 128 bytes so the count fits the byte field of a write
                 // request. A 300-byte file goes as 128, 128 and 44 bytes at offsets 0, 128 and
                 // 256.
                 var sendingBuffer = new byte[128];
                 // The device file must be opened before the first block and closed after the last.
                 // 0x000A is passed through as the open mode.
-                if (modbusTCPMaster.FC_SFAR_CMD_OpenFile(tr_id++, address, firmwareName, 0x000A) == null)
+                if (modbusTCPMaster.FC_SFAR_CMD_OpenFile(tr_id++, address, fileName, 0x000A) == null)
                 {
                     modbusTCPMaster.disconnect();
                     return false;
@@ -102,22 +102,22 @@ namespace AAC20Updater
                 // Allows five consecutive failures of the same block. Any accepted block restores
                 // the budget.
                 byte maxSendingAttempts = 5;
-                for (uint i = 0; i < flash.Length; )
+                for (uint i = 0; i < fileBytes.Length; )
                 {
                     if (!backgroundWorker1.CancellationPending)
                     {
                         // A short last block leaves older bytes in the rest of the buffer, but
                         // only the given count is sent.
-                        Array.Copy(flash, i, sendingBuffer, 0, Math.Min(128, flash.Length - i));
+                        Array.Copy(fileBytes, i, sendingBuffer, 0, Math.Min(128, fileBytes.Length - i));
                         if (
                             modbusTCPMaster.FC_SFAR_CMD_WriteFile(tr_id++, address, i,
-                                                                  (byte) Math.Min(128, flash.Length - i), sendingBuffer))
+                                                                  (byte) Math.Min(128, fileBytes.Length - i), sendingBuffer))
                         {
                             // Advance only after the device accepts the block, so a retry resends
                             // from the same offset.
-                            i = i + (byte) Math.Min(128, flash.Length - i);
+                            i = i + (byte) Math.Min(128, fileBytes.Length - i);
                             // For example, 256 of 300 bytes gives 85 percent.
-                            Invoke(new Action(() => { progressBar1.Value = (int) ((i*100)/flash.Length); }));
+                            Invoke(new Action(() => { progressBar1.Value = (int) ((i*100)/fileBytes.Length); }));
                             maxSendingAttempts = 5;
                         }
                         else
@@ -130,7 +130,7 @@ namespace AAC20Updater
                             }
                         }
                     }
-                    // If the cancell button was clicked, this option will be executed
+                    // If the cancel button was clicked, this option will be executed
                     else
                     {
                         // Read by RunWorkerCompleted, which then keeps the progress bar as is and
@@ -159,7 +159,7 @@ namespace AAC20Updater
         private void backgroundWorker1_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
             var upParams = (UpdateWizardForm.UploadParameters) e.Argument;
-            bool firmwareSyccessfulUpload = false;
+            bool firmwareSuccessfulUpload = false;
             bool sabSuccessfulUpload = false;
             bool kitsSuccessfulUpload = false;
             // Reset on every run because the form keeps these fields between runs.
@@ -169,8 +169,8 @@ namespace AAC20Updater
             {
                     Invoke(new Action(() => lbl_Uploading.Text = "Uploading firmware."));
                     // A firmware failure ends the run before app and kits are sent.
-                    firmwareSyccessfulUpload = uploadFile(upParams.firmwarePath, "firmware.bin");
-                    if (!firmwareSyccessfulUpload)
+                    firmwareSuccessfulUpload = uploadFile(upParams.firmwarePath, "firmware.bin");
+                    if (!firmwareSuccessfulUpload)
                     {
                         return;
                     }
@@ -195,7 +195,7 @@ namespace AAC20Updater
             // Both go through the main window, taken as the first open form, and the version
             // check follows on this thread. A failed upload has returned above, so it never
             // passes.
-            if (upParams.sendFirmware && firmwareSyccessfulUpload)
+            if (upParams.sendFirmware && firmwareSuccessfulUpload)
             {                
                     Invoke(new Action(() => lbl_Uploading.Text = "Reloading firmware in the device."));
                     ((Form1) Application.OpenForms[0]).DoReloadFirmware(true);               
@@ -208,7 +208,7 @@ namespace AAC20Updater
                     ((Form1) Application.OpenForms[0]).DoRebootDevice(true); 
                     isProperlyRestarted = IsFirmwareProperlyUpdated();
             }
-            else if(!firmwareSyccessfulUpload || !sabSuccessfulUpload || !kitsSuccessfulUpload)
+            else if(!firmwareSuccessfulUpload || !sabSuccessfulUpload || !kitsSuccessfulUpload)
                 MessageBox.Show("Upload error.", "Error", MessageBoxButtons.OK);
            
         }

@@ -30,10 +30,10 @@ namespace AAC20Updater
         {
             try
             {
-                IPAddress ipAdress;
+                IPAddress ipAddress;
                 // A host name is resolved, and the first address returned is used with an IPv4
                 // socket.
-                if (!IPAddress.TryParse(ip, out ipAdress))
+                if (!IPAddress.TryParse(ip, out ipAddress))
                     ip = Dns.GetHostEntry(ip).AddressList[0].ToString();
                 tcpSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                 // Waits at most 3 s for the connection. On timeout the socket is closed and
