@@ -81,13 +81,9 @@ namespace AAC20Updater
                 return false;
             }
 
-            byte[] fileBytes;
             if (File.Exists(fileToUpload))
             {
-                fileBytes = null;
-                long fileLen = new FileInfo(fileToUpload).Length;
-                fileBytes = new byte[fileLen];
-                Array.Copy(File.ReadAllBytes(fileToUpload), fileBytes, fileLen);
+                byte[] fileBytes = File.ReadAllBytes(fileToUpload);
                 // Blocks are at most 128 bytes so the count fits the byte field of a write
                 // request. A 300-byte file goes as 128, 128 and 44 bytes at offsets 0, 128 and
                 // 256.
