@@ -213,9 +213,6 @@ namespace AAC20Updater
         private System.Windows.Forms.Button btn_Next;
         private System.Windows.Forms.Button btn_Close;
         private System.Windows.Forms.Panel panel1;
-        private System.Windows.Forms.TabPage tabPage2;
-        private System.Windows.Forms.TabPage tabPage1;
-        private System.Windows.Forms.TabControl tabControl1;
         private System.Windows.Forms.Panel panel2;
         private System.Windows.Forms.Label lbl_Uploading;
         private System.Windows.Forms.Button btn_Cancel;

@@ -47,7 +47,7 @@ namespace AAC20Updater
             if (!up.sendAppAndKits)
                 lbl_FirstPage.Text = "It is strongly recommended to upload default app and kits \nalong "
                                      + "with the new firmware.";
-            else if (up.sendAppAndKits)
+            else
                 lbl_FirstPage.Text = "It is strongly recommended to\n make a backup of your application.";
         }
 
