@@ -270,7 +270,7 @@ namespace AAC20Updater
             buffer[4] = calc[0];
             buffer[5] = calc[1];
             buffer[6] = unit;
-            buffer[7] = 100; // user fc
+            buffer[7] = 0x64; // user fc
             buffer[8] = 4; // CMD
             BitConverter.GetBytes(offset).CopyTo(buffer, 9);
             buffer[13] = bytes;

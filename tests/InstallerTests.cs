@@ -10,7 +10,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The update jobs, clicked through the main window, the update wizard and the Installer
+    /// The updates, clicked through the main window, the update wizard and the Installer
     /// against the controller stand-in, which reports version 1.2.
     /// </summary>
     public class InstallerTests : IDisposable
