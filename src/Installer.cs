@@ -190,7 +190,7 @@ namespace AAC20Updater
             // New firmware leads to a firmware reload, and app and kits alone lead to a reboot.
             // Both go through the main window, taken as the first open form, and the version
             // check follows on this thread. A failed upload has returned above, so it never
-            // passes.
+            // reaches the check.
             if (upParams.sendFirmware && firmwareSuccessfulUpload)
             {                
                     Invoke(new Action(() => lbl_Uploading.Text = "Reloading firmware in the device."));
